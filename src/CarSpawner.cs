@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarSpawner : MonoBehaviour {
+
+	public GameObject car;
+}
