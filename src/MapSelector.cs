@@ -34,12 +34,13 @@ public class MapSelector : MonoBehaviour {
 			else if(index <= 3)
 			{
 				Menu.startracetexture.enabled = false;
-				tounlock.GetComponent<TextMesh>().text = "Beat " + System.Convert.ToString(maps[index].to_unlock_next) + " to unlock!";
+				tounlock.GetComponent<TextMesh>().text = "Beat " + System.Convert.ToString(maps[index - 1].to_unlock_next) + " to unlock!";
 				tounlock.SetActive(true);
 			}
 			else
 			{
 				tounlock.GetComponent<TextMesh>().text = "Purchase Full Version!";
+				tounlock.SetActive(true);
 				// The start button stays enabled here so StartRace can open the store page instead
 				// of loading a level.
 				Menu.startracetexture.enabled = true;

@@ -85,11 +85,11 @@ public class RoundOver : MonoBehaviour {
 	
 	public void AddMoney()
 	{
-		// The added flag limits the ad to one per round. Chartboost is tried first, and AdBuddiz
-		// is used when no interstitial is cached.
+		// The added flag limits the money and the ad to one per round. Chartboost is tried first,
+		// and AdBuddiz is used when no interstitial is cached.
 		if(!added)
 		{
-
+			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + yourprizeint);
 
 			if(ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default))
 			{
@@ -121,8 +121,7 @@ public class RoundOver : MonoBehaviour {
 		prize.text = "$" + yourprizeint.ToString();
 
 		
-		// The score is reported online only when it beats the stored best, and this method never
-		// writes that stored best.
+		// The score is reported online and stored as the best only when it beats the stored best.
 		if(PlayerPrefs.GetInt(Application.loadedLevelName + "highscore") >= overallscore)
 		{
 			highestscore.text = Convert.ToString(PlayerPrefs.GetInt(Application.loadedLevelName + "highscore"));
@@ -132,6 +131,7 @@ public class RoundOver : MonoBehaviour {
 			highestscore.text = Convert.ToString((int)overallscore);
 			Social.ReportScore((int)overallscore, leaderboardID , (bool success) => {
 			});
+			PlayerPrefs.SetInt(Application.loadedLevelName + "highscore", (int)overallscore);
 		}
 
 		AddMoney();
