@@ -1,5 +1,4 @@
-// The start: the engine is not here, so this builds each scene's objects as the scene would, runs
-// their frames, passes on one-finger taps and presses what the scene's buttons and the race press.
+// The start: it does the engine's part and builds each scene as the scene would.
 using System;
 using System.Drawing;
 using UnityEngine;
@@ -12,18 +11,15 @@ public static class Example {
 
 	public static void Main (string[] args) {
 		Open("title");
-		Console.WriteLine("Title: " + title.text.text);
+		Console.WriteLine("title: " + title.text.text);
 		Tap(title.background);
-		Console.WriteLine("Title: " + title.text.text + "; loaded " + Application.loadedLevelName);
+		Console.WriteLine("title: " + title.text.text);
 		ShowMap();
 		selector.ToMap();
 		selector.StartRace();
-		Console.WriteLine("Loaded " + Application.loadedLevelName);
-		Engine.Frame();
 		Race(float.Parse(args[0]));
-		Console.WriteLine("Score " + round.myscore.text + ", prize " + round.prize.text + ", best " + round.highestscore.text);
+		Console.WriteLine(Application.loadedLevelName + ": score " + round.myscore.text + ", prize " + round.prize.text + ", best " + round.highestscore.text);
 		Tap(round.continue_button);
-		Console.WriteLine("Loaded " + Application.loadedLevelName);
 		ShowMap();
 		selector.NextMap();
 		ShowMap();
@@ -41,68 +37,62 @@ public static class Example {
 		round.Round_Over();
 	}
 
-	public static void Tap (GUITexture button) => Tap(button.pixelInset.Location);
-
-	public static void Tap (PointF at) {
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = at } };
-		Engine.Frame();
-		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = at } };
+	public static void Tap (GUITexture button) {
+		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = button.pixelInset.Location } };
 		Engine.Frame();
 	}
 
 	static void ShowMap () {
 		Engine.Frame();
-		Console.WriteLine("Map: " + selector.mapname.text + ", best " + selector.highscore.text + ", "
+		Console.WriteLine(Application.loadedLevelName + ": " + selector.mapname.text + ", best " + selector.highscore.text + ", "
 			+ (selector.tounlock.activeSelf ? selector.tounlock.GetComponent<TextMesh>().text : "available"));
 	}
 
-	static T Add<T> (string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
+	static T Add<T> () where T : Component, new() => new GameObject().AddComponent<T>();
 
-	static GUITexture Button (string name, float x) {
-		var button = Add<GUITexture>(name);
+	static GUITexture Button (float x) {
+		var button = Add<GUITexture>();
 		button.pixelInset = new RectangleF(x, 0, 100, 50);
 		return button;
 	}
 
 	static void Build (string level) {
 		if(level == "title") {
-			title = Add<StartTouch>("Title");
-			title.background = Button("Background", 0);
-			title.background.pixelInset.Width = 800;
-			title.text = Add<GUIText>("Text");
+			title = Add<StartTouch>();
+			title.background = Button(0);
+			title.text = Add<GUIText>();
 			title.text.text = "Tap to start";
 		}
 		else if(level == "factory3") {
-			var Menu = Add<menu>("Menu");
-			Menu.previousmap = Button("Previous", 0);
-			Menu.nextmap = Button("Next", 700);
-			Menu.startracetexture = Button("Start Race", 350);
-			Menu.mapselectorbar = new GameObject("Map Selector Bar");
-			Menu.camera_ = new GameObject("Camera");
-			selector = Add<MapSelector>("Map Selector");
-			selector.mapname = Add<TextMesh>("Map Name");
-			selector.highscore = Add<TextMesh>("Best");
-			selector.tounlock = Add<TextMesh>("To Unlock").gameObject;
+			var Menu = Add<menu>();
+			Menu.previousmap = Button(0);
+			Menu.nextmap = Button(700);
+			Menu.startracetexture = Button(350);
+			Menu.mapselectorbar = new GameObject();
+			Menu.camera_ = new GameObject();
+			selector = Add<MapSelector>();
+			selector.mapname = Add<TextMesh>();
+			selector.highscore = Add<TextMesh>();
+			selector.tounlock = Add<TextMesh>().gameObject;
 			selector.maps = new MapSelector.Maps[5];
 			for(int i = 0; i < 5; i++)
 				selector.maps[i] = new MapSelector.Maps { map_name = "Map " + (i + 1), scene_name = "race" + (i + 1), available = i == 0, to_unlock_next = 1000 * (i + 1) };
 		}
-		else if(level == "loadscreen") {
+		else if(level == "loadscreen")
 			Application.LoadLevel(PlayerPrefs.GetString("level"));
-		}
 		else {
-			listener = Add<ScoreListener>("Score Listener");
-			Add<CarSpawner>("Car Spawner").car = new GameObject("Car");
+			listener = Add<ScoreListener>();
+			Add<CarSpawner>().car = new GameObject("Car");
 			new GameObject("DashBoard");
 			new GameObject("Pause Menu");
-			round = Add<RoundOver>("Round Over");
-			round.roundover = new GameObject("Round Over Panel");
-			round.gui = new GameObject("Gui");
-			round.myscore = Add<GUIText>("My Score");
-			round.prize = Add<GUIText>("Prize");
-			round.highestscore = Add<GUIText>("Best");
-			round.continue_button = Button("Continue", 450);
-			round.leaderboard = Button("Leaderboard", 250);
+			round = Add<RoundOver>();
+			round.roundover = new GameObject();
+			round.gui = new GameObject();
+			round.myscore = Add<GUIText>();
+			round.prize = Add<GUIText>();
+			round.highestscore = Add<GUIText>();
+			round.continue_button = Button(450);
+			round.leaderboard = Button(250);
 			round.leaderboardID = "board";
 		}
 	}

@@ -1,20 +1,17 @@
-// Stand-ins for Google Play Games and the Chartboost and AdBuddiz ad SDKs: nobody signs in and no
-// ad network answers (no interstitial is cached unless a test sets cached); what is asked of them
-// is kept in Engine.log.
+// Stand-ins for Google Play Games, Chartboost and AdBuddiz: nobody signs in and no ad is cached
+// unless a test sets cached.
 using UnityEngine;
 
 namespace GooglePlayGames {
 	public class PlayGamesPlatform {
-		public static PlayGamesPlatform Instance = new PlayGamesPlatform();
+		public static PlayGamesPlatform Instance = new();
 		public static void Activate () => Engine.log.Add("activate play games");
 		public void ShowLeaderboardUI (string id) => Engine.log.Add("leaderboard " + id);
 	}
 }
 
 namespace ChartboostSDK {
-	public class CBLocation {
-		public static CBLocation Default = new CBLocation();
-	}
+	public enum CBLocation { Default }
 
 	public static class Chartboost {
 		public static bool cached;

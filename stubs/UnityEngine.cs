@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: the types and members that the scripts call, and the engine's
-// frame (Engine.Frame). What the player or a service would be shown is kept in fields and Engine.log.
+// Stand-in for the Unity engine: what the scripts call, and its frames; Engine.log keeps what is asked.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -8,12 +7,12 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class Engine {
-		public static List<GameObject> scene = new List<GameObject>();
-		public static List<string> log = new List<string>();
+		public static List<GameObject> scene = new();
+		public static List<string> log = new();
 
 		// Runs each live script's Start once, then its Update; a touch lasts one frame.
 		public static void Frame () {
-			var live = scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+			var live = scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
 			foreach(var b in live.Where(b => !b.started)) {
 				b.started = true;
 				Call(b, "Start");
@@ -35,18 +34,18 @@ namespace UnityEngine {
 
 	public class GameObject : Object {
 		public string name;
-		public List<Component> components = new List<Component>();
-		public Animation animation = new Animation();
+		public List<Component> components = new();
+		public Animation animation = new();
 		public bool activeSelf { get; private set; } = true;
 
-		public GameObject (string name) {
+		public GameObject (string name = null) {
 			this.name = name;
 			Engine.scene.Add(this);
 		}
 
 		public void SetActive (bool value) => activeSelf = value;
 		public T GetComponent<T> () => components.OfType<T>().FirstOrDefault();
-		public static GameObject Find (string name) => Engine.scene.Find(g => g.name == name && g.activeSelf);
+		public static GameObject Find (string name) => Engine.scene.Find(g => g.name == name);
 
 		public T AddComponent<T> () where T : Component, new() {
 			var c = new T { gameObject = this };
@@ -60,34 +59,22 @@ namespace UnityEngine {
 		public Animation animation => gameObject.animation;
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
-
-	public class MonoBehaviour : Behaviour {
-		internal bool started;
-	}
-
-	public class Animation {
-		public void Play (string clip = "default") => Engine.log.Add("play " + clip);
-	}
-
-	public class TextMesh : Component {
-		public string text;
-	}
-
-	public class GUIText : Behaviour {
-		public string text;
-	}
+	public class Behaviour : Component { public bool enabled = true; }
+	public class MonoBehaviour : Behaviour { internal bool started; }
+	public class TextMesh : Component { public string text; }
+	public class GUIText : Behaviour { public string text; }
+	public class Texture2D {}
 
 	public class GUITexture : Behaviour {
 		public RectangleF pixelInset;
 		public bool HitTest (PointF position) => pixelInset.Contains(position);
 	}
 
-	public class Texture2D : Object {}
+	public class Animation {
+		public void Play (string clip = "default") => Engine.log.Add("play " + clip);
+	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Stationary, Ended }
 
 	public struct Touch {
 		public TouchPhase phase;
@@ -99,20 +86,16 @@ namespace UnityEngine {
 		public static int touchCount => touches.Length;
 	}
 
-	public static class Time {
-		public static float timeScale = 1;
-	}
+	public static class Time { public static float timeScale = 1; }
 
-	public static class Mathf {
-		public static int RoundToInt (float f) => (int)Math.Round(f);
-	}
+	public static class Mathf { public static int RoundToInt (float f) => (int)Math.Round(f); }
 
 	public static class Handheld {
 		public static void StartActivityIndicator () => Engine.log.Add("activity indicator");
 	}
 
 	public static class PlayerPrefs {
-		static Dictionary<string, object> prefs = new Dictionary<string, object>();
+		static Dictionary<string, object> prefs = new();
 		public static int GetInt (string key) => prefs.GetValueOrDefault(key) as int? ?? 0;
 		public static void SetInt (string key, int value) => prefs[key] = value;
 		public static string GetString (string key) => prefs.GetValueOrDefault(key) as string ?? "";
@@ -123,8 +106,7 @@ namespace UnityEngine {
 
 	public static class Application {
 		public static string loadedLevelName;
-		// Builds the named scene, as the engine would load it; the start sets it.
-		public static Action<string> loader;
+		public static Action<string> loader; // builds the named scene; the start sets it
 
 		public static void LoadLevel (string name) {
 			Engine.scene.Clear();
@@ -143,7 +125,7 @@ namespace UnityEngine {
 	}
 
 	public static class Social {
-		public static LocalUser localUser = new LocalUser();
+		public static LocalUser localUser = new();
 
 		public static void ReportScore (long score, string board, Action<bool> done) {
 			Engine.log.Add("report " + score + " " + board);
