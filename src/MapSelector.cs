@@ -16,7 +16,7 @@ public class MapSelector : MonoBehaviour {
 		mapname.text = maps[index].map_name;
 		// The best score is stored under the scene name plus "highscore", the same key RoundOver
 		// reads, and shows 0 until a round on that map has been played.
-		highscore.text = Convert.ToString(PlayerPrefs.GetInt(Convert.ToString(maps[index].scene_name) + "highscore"));
+		highscore.text = Convert.ToString(PlayerPrefs.GetInt(maps[index].scene_name + "highscore"));
 
 	}
 	
@@ -74,7 +74,7 @@ public class MapSelector : MonoBehaviour {
 		{
 			// Availability is kept only in memory; the next map unlocks only when the player steps
 			// forward from a map whose stored best reaches its target.
-			if(PlayerPrefs.GetInt(Convert.ToString(maps[index].scene_name) + "highscore") >= maps[index].to_unlock_next)
+			if(PlayerPrefs.GetInt(maps[index].scene_name + "highscore") >= maps[index].to_unlock_next)
 			{
 				if(index <= maps.Length - 1)
 				{
@@ -85,7 +85,7 @@ public class MapSelector : MonoBehaviour {
 			
 			index++;
 			mapname.text = maps[index].map_name;
-			highscore.text = Convert.ToString(PlayerPrefs.GetInt(Convert.ToString(maps[index].scene_name) + "highscore"));
+			highscore.text = Convert.ToString(PlayerPrefs.GetInt(maps[index].scene_name + "highscore"));
 			
 
 		}
@@ -117,7 +117,7 @@ public class MapSelector : MonoBehaviour {
 			
 			index--;
 			mapname.text = maps[index].map_name;
-			highscore.text = Convert.ToString(PlayerPrefs.GetInt(Convert.ToString(maps[index].scene_name) + "highscore"));
+			highscore.text = Convert.ToString(PlayerPrefs.GetInt(maps[index].scene_name + "highscore"));
 			
 		}
 
